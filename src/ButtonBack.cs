@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class ButtonBack : MonoBehaviour {
+
+	GameObject panelBlack;
+	bool showPanelBlack;
+
+	void Start () {
+		panelBlack = GameObject.Find ("PanelBlack");
+		panelBlack.GetComponent<Renderer> ().material.color = new Color32(255, 255, 255, 0);
+	}
+
+	void Update(){
+		if (showPanelBlack) {
+			Color color = panelBlack.GetComponent<Renderer> ().material.color;
+			color.a += 0.03f;
+			if (color.a > 1) {
+				color.a = 1;
+				GameObject pokedex = GameObject.Find ("Pokedex");
+				if (pokedex != null) {
+					Pokedex pokedexClass = pokedex.GetComponent<Pokedex> ();
+					if (this.name == "ButtonBack") {
+						pokedexClass.ExitBack ();
+					} else {
+						pokedexClass.ExitHome ();
+					}
+				} else {
+					GameObject videos = GameObject.Find ("Videos");
+					if(videos != null){
+						Videos videosClass = videos.GetComponent<Videos> ();
+						videosClass.Exit ();
+					}			
+				}
+				showPanelBlack = false;
+			}
+			panelBlack.GetComponent<Renderer> ().material.color = color;
+		}
+	}
+
+	void OnMouseDown () {
+		if (GetComponent<Renderer> ().material.color.r != 1)
+			return;
+		
+		panelBlack.transform.position = new Vector3 (0, 0, 0);
+		showPanelBlack = true;
+		AppodealAdsController.instance.hideBanner ();
+	}
+}
