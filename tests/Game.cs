@@ -90,4 +90,15 @@ static class Game
 		Wait(1.6f);
 		Click("BigEgg");
 	}
+
+	// Taps the golden egg; a tap on a quarter changes the crack sprite and swings longer.
+	public static void TapGolden(int taps)
+	{
+		for (int i = 0; i < taps; i++)
+		{
+			string before = Sprite("BigEgg");
+			Click("BigEgg");
+			Wait(Sprite("BigEgg") != before ? 1.6f : 0.4f);
+		}
+	}
 }

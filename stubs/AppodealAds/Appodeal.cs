@@ -48,6 +48,7 @@ namespace AppodealAds.Unity.Api {
 		}
 
 		public static void hide(int adType) {
+			if (!isLoaded(BANNER)) return;
 			Debug.Log("Ad: banner hidden");
 		}
 
