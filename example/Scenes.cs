@@ -21,14 +21,13 @@ public static class Scenes
 	static void Splash()
 	{
 		Camera();
-		Make("Background", 0, 0, typeof(Splash));
-		Sounds("Background", 1, 60);
+		Sounds(Make("Background", 0, 0, typeof(Splash)), 1, 60);
 		Make("Effect", 0, 1);
 		Make("PokemonLogo", 0, 3);
 		Make("Titulo", 0, 2).transform.localScale = new Vector3(0.5f, 0.5f, 1);
-		Sounds(Make("ButtonPlay", 0, -2, typeof(ButtonStart)).name, 1);
-		Sounds(Make("ButtonPokedex", -1.5f, -4, typeof(ButtonPokedex)).name, 1);
-		Sounds(Make("ButtonTrophies", 1.5f, -4, typeof(ButtonTrophy)).name, 1);
+		Sounds(Make("ButtonPlay", 0, -2, typeof(ButtonStart)), 1);
+		Sounds(Make("ButtonPokedex", -1.5f, -4, typeof(ButtonPokedex)), 1);
+		Sounds(Make("ButtonTrophies", 1.5f, -4, typeof(ButtonTrophy)), 1);
 		Make("PanelBlack", -30, 0);
 		Make("AppodealAdsController", 0, 0, typeof(AppodealAdsController));
 		Make("GameManager", 0, 0, typeof(GameManager));
@@ -40,19 +39,20 @@ public static class Scenes
 		Make("PanelBlack", -30, 0);
 		Make("Background", 0, 0, typeof(Background)).tag = "Background";
 		Make("Effect", -20, 0).tag = "Effect";
-		Make("Pokemon", 0, 0, typeof(Pokemon)).tag = "Pokemon";
+		GameObject pokemon = Make("Pokemon", 0, 0, typeof(Pokemon));
+		pokemon.tag = "Pokemon";
 		for (int i = 1; i <= 151; i++)
 		{
-			Sound(GameObject.Find("Pokemon"), "voz" + i, 1);
+			Sound(pokemon, "voz" + i, 1);
 		}
 		Make("Pokemons", 0, 0);
-		Sounds(Make("ButtonPlay", -600, -2, typeof(ButtonPlay)).name, 2);
-		Sounds(Make("ButtonPokedex", -600, -3.5f, typeof(ButtonPokedex)).name, 1);
-		Sounds(Make("ButtonTrophies", -600, -4.5f, typeof(ButtonTrophy)).name, 1);
+		Sounds(Make("ButtonPlay", -600, -2, typeof(ButtonPlay)), 2);
+		Sounds(Make("ButtonPokedex", -600, -3.5f, typeof(ButtonPokedex)), 1);
+		Sounds(Make("ButtonTrophies", -600, -4.5f, typeof(ButtonTrophy)), 1);
 		GameObject bigEgg = Make("BigEgg", 0, 0, typeof(BigEgg));
 		bigEgg.tag = "BigEgg";
 		bigEgg.GetComponent<Renderer>().sortingLayerName = "Egg";
-		Sounds("BigEgg", 3);
+		Sounds(bigEgg, 3);
 		Make("Nomes", 0, -2.63f, typeof(Nomes));
 		float[,] eggs = { { -1.5f, 3.9f }, { 0, 3.9f }, { 1.5f, 3.9f }, { -2, 1.31f }, { 2, 1.31f }, { -2, -1.38f }, { 2, -1.38f }, { -1.5f, -4.08f }, { 0, -4.08f }, { 1.5f, -4.08f } };
 		for (int i = 0; i < 10; i++)
@@ -70,10 +70,10 @@ public static class Scenes
 		{
 			Make("StageNumber" + i, 0, 1, typeof(StageNumbers));
 		}
-		Sounds(Make("Panel", -600, 0).name, 1);
+		Sounds(Make("Panel", -600, 0), 1);
 		Make("Stage", -600, 2).tag = "Labels";
 		Make("Cleared", -600, 1.5f).tag = "Labels";
-		Sounds(Make("Folhas", 0, 0).name, 1);
+		Sounds(Make("Folhas", 0, 0), 1);
 		GameObject folha = Make("Folha", -30, 10, typeof(Folha), typeof(Rigidbody2D), typeof(BoxCollider2D));
 		folha.tag = "Folha";
 		folha.GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
@@ -88,19 +88,21 @@ public static class Scenes
 		Camera();
 		Make("Background", 0, 0);
 		Make("PanelBlack", -30, 0);
-		Sounds(Make("Pokedex", 0, 0, typeof(Pokedex)).name, 1);
-		Sounds(Make("ButtonLeft", -2, -4, typeof(Pokedex)).name, 1);
-		Sounds(Make("ButtonRight", 2, -4, typeof(Pokedex)).name, 1);
-		for (int i = 1; i <= 10; i++)
+		Sounds(Make("Pokedex", 0, 0, typeof(Pokedex)), 1);
+		Sounds(Make("ButtonLeft", -2, -4, typeof(Pokedex)), 1);
+		Sounds(Make("ButtonRight", 2, -4, typeof(Pokedex)), 1);
+		GameObject[] pages = new GameObject[10];
+		for (int i = 0; i < 10; i++)
 		{
-			Make("Pagina" + i, 0, 0).tag = "Pagina";
+			pages[i] = Make("Pagina" + (i + 1), 0, 0);
+			pages[i].tag = "Pagina";
 		}
 		for (int i = 1; i <= 151; i++)
 		{
 			int slot = (i - 1) % 16;
 			GameObject pokemon = Make("Pokemon" + i, -1.8f + slot % 4 * 1.2f, 2.5f - slot / 4 * 1.4f, typeof(Detail));
 			pokemon.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-			pokemon.transform.parent = GameObject.Find("Pagina" + ((i - 1) / 16 + 1)).transform;
+			pokemon.transform.parent = pages[(i - 1) / 16].transform;
 			Sound(pokemon, "voz" + i, 1);
 		}
 		Make("ButtonBack", -2, 4.5f, typeof(ButtonBack));
@@ -115,8 +117,9 @@ public static class Scenes
 		Camera();
 		Make("Background", 0, 0);
 		Make("PanelBlack", -30, 0);
-		Make("ButtonPlay", 0, -1, typeof(ButtonPlayVideo)).transform.localScale = new Vector3(0.6f, 0.6f, 1);
-		Sounds("ButtonPlay", 1);
+		GameObject buttonPlay = Make("ButtonPlay", 0, -1, typeof(ButtonPlayVideo));
+		buttonPlay.transform.localScale = new Vector3(0.6f, 0.6f, 1);
+		Sounds(buttonPlay, 1);
 		GameObject numbers = Make("VideoNumbers", -0.39f, 1);
 		for (int i = 1; i <= 3; i++)
 		{
@@ -156,12 +159,11 @@ public static class Scenes
 		return o;
 	}
 
-	static void Sounds(string name, int count, float length = 1)
+	static void Sounds(GameObject o, int count, float length = 1)
 	{
-		GameObject o = GameObject.Find(name);
 		for (int i = 1; i <= count; i++)
 		{
-			Sound(o, name + " sound" + i, length);
+			Sound(o, o.name + " sound" + i, length);
 		}
 	}
 

@@ -101,11 +101,11 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key) => Values.TryGetValue(key, out object v) && v is int i ? i : 0;
+		public static int GetInt(string key) => Get(key, 0);
 
-		public static float GetFloat(string key) => Values.TryGetValue(key, out object v) && v is float f ? f : 0;
+		public static float GetFloat(string key) => Get(key, 0f);
 
-		public static string GetString(string key) => Values.TryGetValue(key, out object v) && v is string s ? s : "";
+		public static string GetString(string key) => Get(key, "");
 
 		public static void SetInt(string key, int value) => Set(key, value);
 
@@ -123,6 +123,9 @@ namespace UnityEngine
 			Values.Clear();
 			Save();
 		}
+
+		// A key missing or saved as another type reads as the fallback.
+		private static T Get<T>(string key, T fallback) => Values.TryGetValue(key, out object v) && v is T t ? t : fallback;
 
 		private static void Set(string key, object value)
 		{
