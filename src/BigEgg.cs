@@ -1074,7 +1074,7 @@ public class BigEgg : MonoBehaviour
 
 
 
-			if (qtdeClicks != numeroFase)
+			if (qtdeClicks != numeroFase && qtdeMovs == 0 && !somFolhas[0].isPlaying)
 
 				PlayFolhas(0);
 

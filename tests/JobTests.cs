@@ -173,8 +173,13 @@ public class JobTests
 		for (int i = 1; i <= 25; i++)
 		{
 			Click("BigEgg");
-			Wait(i == 25 ? 1.6f : 0.4f);
+			Wait(0.4f);
 		}
+		// The crack's swing plays the leaves once, not over again each frame.
+		AudioSource leaves = Script<AudioSource>("Folhas");
+		Assert.True(leaves.isPlaying && leaves.time > 0.3f);
+		Wait(1.2f);
+		Assert.False(leaves.isPlaying);
 		Assert.Equal("goldenCrashing1", Sprite("BigEgg"));
 		Assert.Equal(new[] { 5, 7, -1 }, new[] { Digit("StageNumber1"), Digit("StageNumber2"), Digit("StageNumber3") });
 		Assert.Equal(2, Script<BigEgg>("BigEgg").EtapaFolhas);

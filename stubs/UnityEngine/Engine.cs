@@ -87,11 +87,11 @@ namespace UnityEngine
 				Send(Live(true), "Update");
 				foreach (AudioSource source in Live(true).OfType<AudioSource>().Where(s => s.isPlaying))
 				{
-					source.time += Step;
-					if (source.clip == null || source.time >= source.clip.length)
+					source.position += Step;
+					if (source.clip == null || source.position >= source.clip.length)
 					{
 						source.isPlaying = false;
-						source.time = 0;
+						source.position = 0;
 					}
 				}
 			}

@@ -152,20 +152,33 @@ namespace UnityEngine
 		public float length { get; }
 	}
 
-	// Plays from its time, which the frames move on until the clip ends.
+	// Play starts the clip over: from the time a script set since the last Play, else from 0. The
+	// frames move the position on until the clip ends.
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float time;
+		internal float position;
+		private bool seek;
+
+		public float time
+		{
+			get => position;
+			set
+			{
+				position = value;
+				seek = true;
+			}
+		}
 
 		public bool isPlaying { get; internal set; }
 
 		public void Play()
 		{
-			if (clip != null && time >= clip.length)
+			if (!seek || clip != null && position >= clip.length)
 			{
-				time = 0;
+				position = 0;
 			}
+			seek = false;
 			isPlaying = true;
 		}
 	}
