@@ -117,6 +117,7 @@ public static class Scenes
 		Camera();
 		Make("Background", 0, 0);
 		Make("PanelBlack", -30, 0);
+		Make("Videos", 0, 0, typeof(Videos));
 		GameObject buttonPlay = Make("ButtonPlay", 0, -1, typeof(ButtonPlayVideo));
 		buttonPlay.transform.localScale = new Vector3(0.6f, 0.6f, 1);
 		Sounds(buttonPlay, 1);
@@ -126,7 +127,6 @@ public static class Scenes
 			Make("VideoNumber" + i, -0.39f + (2 - i) * 0.5f, 1, typeof(StageNumbers)).transform.parent = numbers.transform;
 		}
 		Make("ButtonBack", -2, 4.5f, typeof(ButtonBack));
-		Make("Videos", 0, 0, typeof(Videos));
 	}
 
 	static void Camera(params Type[] scripts)

@@ -182,10 +182,11 @@ public class ButtonPlayVideo : MonoBehaviour {
 		videoNumbers = GameObject.Find("VideoNumbers");
 
 		// The first digit starts at 0, and the higher digits start at -1 until the count needs
-		// them.
+		// them; then the stored count is shown.
 		videoNumber1Class.NumeroEscolhido = 0;
 		videoNumber2Class.NumeroEscolhido = -1;
 		videoNumber3Class.NumeroEscolhido = -1;
+		AjustaNumeros();
 	}
 
 	private void AjustaNumeros()
