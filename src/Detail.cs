@@ -73,6 +73,8 @@ public class Detail : MonoBehaviour {
 
 				if (Time.time - horaVoice > tempoVoice + 0.5f) {
 					shake = false;
+					angle = 0;
+					transform.rotation = Quaternion.Euler (0, 0, angle);
 				}
 		} else if (minimize) {
 			Vector3 newSize = transform.localScale;

@@ -21,11 +21,12 @@ public class Folha : MonoBehaviour {
     private void Awake()
     {
         spRenderer = GetComponent<SpriteRenderer>();
-        if (Random.value <= 0.33f )
+        float sorteio = Random.value;
+        if (sorteio <= 0.33f )
         {
             spRenderer.sprite = folha1;
         }
-        else if (Random.value <= 0.66f)
+        else if (sorteio <= 0.66f)
         {
             spRenderer.sprite = folha2;
         }
@@ -51,15 +52,16 @@ public class Folha : MonoBehaviour {
         Camera mainCamera = Camera.main.GetComponent<Camera>();
         cameraClass = mainCamera.GetComponent<CameraScript>();
 
-        if (Random.value <= 0.25f)
+        sorteio = Random.value;
+        if (sorteio <= 0.25f)
         {
             angle = 90;
         }
-        else if (Random.value <= 0.5f)
+        else if (sorteio <= 0.5f)
         {
             angle = 180;
         }
-        else if (Random.value <= 0.75f)
+        else if (sorteio <= 0.75f)
         {
             angle = 270;
         }

@@ -22,6 +22,8 @@ public class Pokedex : MonoBehaviour {
 	void Awake(){
 		panelBlack = GameObject.Find("PanelBlack");
 		panelBlack.transform.position = new Vector3(0, 0, 0);
+		// ButtonLeft and ButtonRight carry this script too; only the Pokedex object fades the panel.
+		showPanelBlack = name.Equals("Pokedex");
 
 		ChooseBackground();
 

@@ -558,11 +558,14 @@ public class Pokemon : MonoBehaviour {
 		else if(numVideo == 5){
 
 			numPokemon = int.Parse(listaNivelRaros[Random.Range(0, listaNivelRaros.Count)].ToString());
+			ehRaro = false;
+			ehMuitoRaro = false;
 
 		} else if(numVideo == 15 || numVideo == 30 || numVideo == 50){
 
 			numPokemon = int.Parse(listaNivelMuitoRaros[Random.Range(0, listaNivelMuitoRaros.Count)].ToString());
 			ehRaro = true;
+			ehMuitoRaro = false;
 
 		} else if(numVideo == 100) {
 

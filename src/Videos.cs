@@ -61,8 +61,8 @@ public class Videos : MonoBehaviour {
 		}
 
 		videosWatched = PlayerPrefs.GetInt("VIDEOSWATCHED");
-		faseBonusReady = IsFaseBonusReady();
 		numLastVideo = PlayerPrefs.GetInt("LASTVIDEOEGG");
+		faseBonusReady = IsFaseBonusReady() && numLastVideo != videosWatched;
 
 		// Turns the bonus pulse on only when the count sits on a milestone that has not been used
 		// yet. For example, with VIDEOSWATCHED 15 and LASTVIDEOEGG 15 the button stays still,
