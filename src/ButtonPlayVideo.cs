@@ -48,17 +48,9 @@ public class ButtonPlayVideo : MonoBehaviour {
 	{				
 		if (showVideo)
 		{			
-			// showVideo is cleared before the call so that one click yields only one request; the
-			// finally clears it again even if the call throws.
-			try
-			{
-				showVideo = false;
-				AppodealAdsController.instance.showRewardedVideo();								
-			}
-			finally
-			{
-				showVideo = false;
-			}
+			// showVideo is cleared before the call so that one click yields only one request.
+			showVideo = false;
+			AppodealAdsController.instance.showRewardedVideo();								
 		}
 		else if (AppodealAdsController.instance.RewardedVideoFinished)
 		{
