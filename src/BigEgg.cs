@@ -131,9 +131,7 @@ public class BigEgg : MonoBehaviour
 
 		// Define posicao da camera
 
-		Camera cam = Camera.main.GetComponent<Camera>();
-
-		cameraClass = cam.GetComponent<CameraScript>();
+		cameraClass = Camera.main.GetComponent<CameraScript>();
 
 
 

@@ -51,8 +51,7 @@ public class ButtonPokedex : MonoBehaviour {
 			
 
 		} else {
-			Camera cameraMain = Camera.main.GetComponent<Camera>();
-			CameraScript script = cameraMain.GetComponent<CameraScript>();
+			CameraScript script = Camera.main.GetComponent<CameraScript>();
 			panelBlack.transform.position = new Vector3 (script.PosXCenterTela, 0, 0);
 		}
 

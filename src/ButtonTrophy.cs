@@ -61,8 +61,7 @@ public class ButtonTrophy : MonoBehaviour {
 		}
 		else
 		{
-			Camera cameraPrincipal = Camera.main.GetComponent<Camera>();
-			CameraScript cameraPrincipalScript = cameraPrincipal.GetComponent<CameraScript>(); 
+			CameraScript cameraPrincipalScript = Camera.main.GetComponent<CameraScript>(); 
 			// Outside Splash, the panel is placed at the x that the main camera's CameraScript
 			// gives, not at 0.
 			panelBlack.transform.position = new Vector3(cameraPrincipalScript.PosXCenterTela, 0f, 0f);

@@ -49,8 +49,7 @@ public class Folha : MonoBehaviour {
             GetComponent<Rigidbody2D>().gravityScale = 0;
         }
 
-        Camera mainCamera = Camera.main.GetComponent<Camera>();
-        cameraClass = mainCamera.GetComponent<CameraScript>();
+        cameraClass = Camera.main.GetComponent<CameraScript>();
 
         sorteio = Random.value;
         if (sorteio <= 0.25f)

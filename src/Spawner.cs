@@ -15,7 +15,7 @@ public class Spawner : MonoBehaviour {
 	void Awake(){
 		folha = GameObject.Find ("Folha");
 		folhaPai = GameObject.Find ("Folhas");
-		cameraClass = Camera.main.GetComponent<Camera>().GetComponent<CameraScript> ();
+		cameraClass = Camera.main.GetComponent<CameraScript> ();
 		bigEgg = GameObject.FindGameObjectWithTag ("BigEgg");
 		bigEggClass = bigEgg.GetComponent <BigEgg> ();
 		horaFolha = Time.time;
