@@ -1318,7 +1318,7 @@ public class BigEgg : MonoBehaviour
 
 
 
-						GameObject newPokemon = (GameObject)Instantiate(pokemon);
+						GameObject newPokemon = Instantiate(pokemon);
 
 						newPokemon.tag = "PokemonSmall";
 

@@ -40,7 +40,7 @@ public class Spawner : MonoBehaviour {
 		}
 
 		if (Time.time - horaFolha > tempoFolha) {
-			var newFolha = Instantiate (folha) as GameObject;
+			var newFolha = Instantiate (folha);
 			newFolha.transform.parent = folhaPai.transform;
 			float PosX = Random.Range (cameraClass.PosXCenterTela - (GetComponent<BoxCollider2D>().size.x / 2), (cameraClass.PosXCenterTela + (GetComponent<BoxCollider2D>().size.x / 2)));	
 			newFolha.transform.position = new Vector3 (PosX, transform.position.y);
