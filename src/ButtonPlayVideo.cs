@@ -200,21 +200,19 @@ public class ButtonPlayVideo : MonoBehaviour {
 			videoNumber3Class.NumeroEscolhido = (int)char.GetNumericValue(texto[texto.Length - 3]);
 		}
 
-		float pos = 0.0f;
-
 		// The group's x is set from the digit count: -0.39 for one digit, -0.15 for two and 0 for
 		// three. Its y is kept.
 		if (videosWatched <= 9)
 		{			
-        	videoNumbers.transform.position = new Vector3(pos - 0.39f, videoNumbers.transform.position.y);            
+        	videoNumbers.transform.position = new Vector3(-0.39f, videoNumbers.transform.position.y);            
 		}
 		else if (videosWatched > 9 && videosWatched < 100)
 		{
-			videoNumbers.transform.position = new Vector3(pos - 0.15f, videoNumbers.transform.position.y);            
+			videoNumbers.transform.position = new Vector3(-0.15f, videoNumbers.transform.position.y);            
 		} 
 		else
 		{
-			videoNumbers.transform.position = new Vector3(pos, videoNumbers.transform.position.y);            
+			videoNumbers.transform.position = new Vector3(0, videoNumbers.transform.position.y);            
 		}
 	}
 

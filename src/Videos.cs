@@ -215,19 +215,17 @@ public class Videos : MonoBehaviour {
 			videoNumber3Class.NumeroEscolhido = (int)char.GetNumericValue(texto[texto.Length - 3]);
 		}
 
-		float pos = 0.0f;
-
 		if (videosWatched <= 9)
 		{			
-        	videoNumbers.transform.position = new Vector3(pos - 0.39f, videoNumbers.transform.position.y);            
+        	videoNumbers.transform.position = new Vector3(-0.39f, videoNumbers.transform.position.y);            
 		}
 		else if (videosWatched > 9 && videosWatched < 100)
 		{
-			videoNumbers.transform.position = new Vector3(pos - 0.15f, videoNumbers.transform.position.y);            
+			videoNumbers.transform.position = new Vector3(-0.15f, videoNumbers.transform.position.y);            
 		} 
 		else
 		{
-			videoNumbers.transform.position = new Vector3(pos, videoNumbers.transform.position.y);            
+			videoNumbers.transform.position = new Vector3(0, videoNumbers.transform.position.y);            
 		}
 	}
 
