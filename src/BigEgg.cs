@@ -279,39 +279,39 @@ public class BigEgg : MonoBehaviour
 
 
 
-		GameObject star1 = GameObject.Find("Star1");
+		GameObject star = GameObject.Find("Star1");
 
-		posStar1Ini = star1.transform.position.x;
-
-
-
-		star1 = GameObject.Find("Star2");
-
-		posStar2Ini = star1.transform.position.x;
+		posStar1Ini = star.transform.position.x;
 
 
 
-		star1 = GameObject.Find("Star3");
+		star = GameObject.Find("Star2");
 
-		posStar3Ini = star1.transform.position.x;
-
-
-
-		star1 = GameObject.Find("Star4");
-
-		posStar4Ini = star1.transform.position.x;
+		posStar2Ini = star.transform.position.x;
 
 
 
-		star1 = GameObject.Find("Star5");
+		star = GameObject.Find("Star3");
 
-		posStar5Ini = star1.transform.position.x;
+		posStar3Ini = star.transform.position.x;
 
 
 
-		star1 = GameObject.Find("Star6");
+		star = GameObject.Find("Star4");
 
-		posStar6Ini = star1.transform.position.x;
+		posStar4Ini = star.transform.position.x;
+
+
+
+		star = GameObject.Find("Star5");
+
+		posStar5Ini = star.transform.position.x;
+
+
+
+		star = GameObject.Find("Star6");
+
+		posStar6Ini = star.transform.position.x;
 
 
 
@@ -2257,39 +2257,39 @@ public class BigEgg : MonoBehaviour
 
 
 
-		GameObject star1 = GameObject.Find("Star1");
+		GameObject star = GameObject.Find("Star1");
 
-		star1.transform.position = new Vector3(posStar1Ini, star1.transform.position.y);
-
-
-
-		star1 = GameObject.Find("Star2");
-
-		star1.transform.position = new Vector3(posStar2Ini, star1.transform.position.y);
+		star.transform.position = new Vector3(posStar1Ini, star.transform.position.y);
 
 
 
-		star1 = GameObject.Find("Star3");
+		star = GameObject.Find("Star2");
 
-		star1.transform.position = new Vector3(posStar3Ini, star1.transform.position.y);
-
-
-
-		star1 = GameObject.Find("Star4");
-
-		star1.transform.position = new Vector3(posStar4Ini, star1.transform.position.y);
+		star.transform.position = new Vector3(posStar2Ini, star.transform.position.y);
 
 
 
-		star1 = GameObject.Find("Star5");
+		star = GameObject.Find("Star3");
 
-		star1.transform.position = new Vector3(posStar5Ini, star1.transform.position.y);
+		star.transform.position = new Vector3(posStar3Ini, star.transform.position.y);
 
 
 
-		star1 = GameObject.Find("Star6");
+		star = GameObject.Find("Star4");
 
-		star1.transform.position = new Vector3(posStar6Ini, star1.transform.position.y);
+		star.transform.position = new Vector3(posStar4Ini, star.transform.position.y);
+
+
+
+		star = GameObject.Find("Star5");
+
+		star.transform.position = new Vector3(posStar5Ini, star.transform.position.y);
+
+
+
+		star = GameObject.Find("Star6");
+
+		star.transform.position = new Vector3(posStar6Ini, star.transform.position.y);
 
 	}
 
