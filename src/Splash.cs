@@ -1,9 +1,9 @@
 /*
  * Runs the title screen. Awake finds the scene objects and picks a day or night background from
- * the clock. It resumes the music from a time saved by ButtonTrophy, logs the saved egg and type
- * counts, and keeps the screen awake. Update then spins the effect sprite and pulses the title and
- * play button in opposite directions between two scales. HoraMusic exposes the music's current
- * position.
+ * the clock. It resumes the music from a time saved by ButtonTrophy or ButtonPokedex, logs the saved
+ * egg and type counts, and keeps the screen awake. Update then spins the effect sprite and pulses
+ * the title and play button in opposite directions between two scales. HoraMusic exposes the
+ * music's current position.
  */
 using System;
 using UnityEngine;
@@ -175,8 +175,8 @@ public class Splash : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns the music's current playback time in seconds; ButtonTrophy saves it so Splash can
-	/// resume from that point.
+	/// Returns the music's current playback time in seconds; ButtonTrophy and ButtonPokedex save it
+	/// so Splash can resume from that point.
 	/// </summary>
 	public float HoraMusic()
     {
